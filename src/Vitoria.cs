@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Vitoria : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void OnTriggerEnter2D(Collider2D collision)
+    {
+
+        // Loads Victory whenever an object tagged Player enters this trigger.
+        if (collision.gameObject.tag == "Player")
+        {
+            Application.LoadLevel("Victory");
+        }
+
+    }
+
+
+}
