@@ -51,6 +51,7 @@ public class Scene
         if (words.Contains("space")) Input.keysDown.Add(KeyCode.Space);
         if (words.Contains("e")) Input.keysDown.Add(KeyCode.E);
 
+        player.SendMessage("Update");
         player.SendMessage("FixedUpdate");
         ref var v = ref body.velocity;
         ref var p = ref player.transform.position;
@@ -71,7 +72,6 @@ public class Scene
         }
         inside = now;
 
-        player.SendMessage("Update");
         cam.SendMessage("Update");
         var c = cam.transform.position;
         Console.WriteLine($"player {p.x:F2},{p.y:F2} velocity {v.x:F2},{v.y:F2} camera {c.x:F2},{c.y:F2},{c.z} plank {script.EstaMadeira} bridges {script.Ponte.activeSelf},{script.Ponte2.activeSelf}");

@@ -18,6 +18,7 @@ public class Player : MonoBehaviour
     public float jumpTimeCounter;
     public float jumpTime;
     public bool isJumping;
+    private bool jumpPressed, ePressed, eThisStep;
 
 
     void Start()
@@ -34,6 +35,8 @@ public class Player : MonoBehaviour
     /// </summary>
     void Update()
     {
+        jumpPressed |= Input.GetKeyDown(KeyCode.Space);
+        ePressed |= Input.GetKeyDown(KeyCode.E);
         if (isJumping)
         {
             jumpTimeCounter -= Time.deltaTime;
@@ -64,7 +67,7 @@ public class Player : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Madeira"))
         {
-            if (Input.GetKeyDown(KeyCode.E))
+            if (eThisStep)
             {
                 EstaMadeira = true;
                 Madeira.SetActive(true);
@@ -82,7 +85,7 @@ public class Player : MonoBehaviour
         if (collision.gameObject.CompareTag("Ponte"))
         {
             // Needs a carried plank; laying it clears the flag, so one plank builds one bridge.
-            if (Input.GetKeyDown(KeyCode.E) && EstaMadeira == true)
+            if (eThisStep && EstaMadeira == true)
             {
                 Madeira.SetActive(false);
                 Ponte.SetActive(true);
@@ -92,7 +95,7 @@ public class Player : MonoBehaviour
         }
         if (collision.gameObject.CompareTag("Ponte2"))
         {
-            if (Input.GetKeyDown(KeyCode.E) && EstaMadeira == true)
+            if (eThisStep && EstaMadeira == true)
             {
                 Madeira.SetActive(false);
                 Ponte2.SetActive(true);
@@ -106,9 +109,10 @@ public class Player : MonoBehaviour
     private void FixedUpdate()
     {
         move = Input.GetAxis("Horizontal");
+        eThisStep = ePressed;
+        ePressed = false;
 
-        // GetKeyDown in FixedUpdate can miss presses when no physics step runs in that frame.
-        if (Input.GetKeyDown(KeyCode.Space) && (!isJumping))
+        if (jumpPressed && (!isJumping))
         {
         
             // Replaces the whole velocity, so horizontal speed is zero until it is set again
@@ -118,6 +122,7 @@ public class Player : MonoBehaviour
             jumpTimeCounter = jumpTime;
 
         }
+        jumpPressed = false;
 
         // Horizontal speed is the static vel, not speed; an axis of 1 gives 5.5 units per second.
         Corpo.velocity = new Vector2(move * vel, Corpo.velocity.y);

@@ -55,11 +55,13 @@ public class GameTests
     {
         Input.keysDown.Add(KeyCode.Space);
         Input.axes["Horizontal"] = 1;
+        scene.player.SendMessage("Update");
+        Input.keysDown.Clear();
         scene.player.SendMessage("FixedUpdate");
         Assert.Equal(new Vector2(5.5f, 10), scene.body.velocity);
         scene.body.velocity.y = 3;
-        scene.player.SendMessage("FixedUpdate");
-        Assert.Equal(3, scene.body.velocity.y);
+        scene.Frame("space");
+        Assert.True(scene.body.velocity.y < 3);
 
         Time.deltaTime = 0.3f;
         scene.player.SendMessage("Update");

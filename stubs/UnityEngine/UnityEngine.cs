@@ -44,7 +44,6 @@ public static class Application
 
 public class Object
 {
-    // Takes the object out of the scene.
     public static void Destroy(GameObject obj) { obj.SetActive(false); }
 }
 
